@@ -26,7 +26,9 @@ public class PluginTests
 	[Fact]
 	public void FileDescripterOpensOnlyAnExistingFile()
 	{
-		using(var fd = new FileDescripter(Data(1)))
+		var path = Data(1);
+		using(var fd = new FileDescripter(path))
+		using(new FileDescripter(path))
 		{
 			Assert.Equal(0L, fd.ptr);
 		}

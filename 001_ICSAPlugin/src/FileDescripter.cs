@@ -11,7 +11,7 @@ namespace ICSAPlugin
         public FileDescripter(String path)
         {
             // FileMode.Open throws if the file does not exist; it never creates one.
-            stream = new FileStream(path, FileMode.Open);
+            stream = new FileStream(path, FileMode.Open, FileAccess.Read);
             ptr = 0L;
         }
 
