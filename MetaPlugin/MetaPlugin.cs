@@ -19,7 +19,7 @@ namespace MetaPlugin
 		private Host _host;
 
 		/// <summary>
-		/// 表示中のデータの情報を格納した FileDescrpter 構造体
+		/// 表示中のデータの情報を格納した FileDescripter 構造体
 		/// </summary>
 		private FileDescripter _fd;
 
@@ -53,7 +53,7 @@ namespace MetaPlugin
 		/// Host と FileDescripter をセットする
 		/// </summary>
 		/// <param name="host">ホスト(CSAlpha)のオブジェクトへの参照</param>
-		/// <param name="fd">表示中のデータの情報が格納された FileDescrpter インスタンス</param>
+		/// <param name="fd">表示中のデータの情報が格納された FileDescripter インスタンス</param>
 		public void Initialize(Host host, FileDescripter fd)
 		{
 			// Run uses these values, so Initialize must come first.
